@@ -442,12 +442,12 @@ namespace DonkeySilverlight
             // lane is clamped to 0 through 6, so taps at an edge keep the lane unchanged.
             if (e.GetPosition(LayoutRoot).X <= 400)
             {
-                if (DriverLane > 0)
+                if (DriverLane > 0 && DriverScore < 25 && DonkeyScore < 5)
                 {
                     DriverLane--;
                 }
             }
-            else if (DriverLane < 6)
+            else if (DriverLane < 6 && DriverScore < 25 && DonkeyScore < 5)
             {
                 DriverLane++;
             }
@@ -463,8 +463,7 @@ namespace DonkeySilverlight
                 MessageBox.Show("Can't play, Sound is null.");
             }
 
-            // Lane moves and the forward step are ignored once either side has won. The lane
-            // number still changes above, though.
+            // Lane moves and the forward step are ignored once either side has won.
             if (DriverScore < 25 && DonkeyScore < 5)
             {
                 if (DriverLane == 0)

@@ -50,6 +50,15 @@ namespace DonkeySilverlight.Tests
             Element(page, name).Margin = new Thickness(left, top, 0, 0);
         }
 
+        // The fifth crash, in the car's starting lane, and the frame that shows game over.
+        private static void AnimalsWin(GamePage page)
+        {
+            page.DonkeyScore = 4;
+            Place(page, "imageDonkey4", 370, 380);
+            Frame();
+            Frame();
+        }
+
         private static void AssertShown(GamePage page, Visibility visibility, params string[] names)
         {
             Assert.All(names, name => Assert.Equal(visibility, Element(page, name).Visibility));
@@ -173,10 +182,7 @@ namespace DonkeySilverlight.Tests
             Assert.Equal(new Thickness(374, 400, 0, 0), Element(page, "imageCar").Margin);
 
             page = Start();
-            page.DonkeyScore = 4;
-            Place(page, "imageDonkey4", 370, 380);
-            Frame();
-            Frame();
+            AnimalsWin(page);
             AssertShown(page, Visibility.Visible, "buttonSorry", "buttonDonkeyBeatYou", "buttonPlayAgain");
             AssertShown(page, Visibility.Collapsed, "buttonCongratulations", "buttonYouBeatDonkey", "imageCarLeftHalf");
         }
@@ -185,10 +191,7 @@ namespace DonkeySilverlight.Tests
         public void PlayAgainResetsScoresCarAndBanners()
         {
             GamePage page = Start();
-            page.DonkeyScore = 4;
-            Place(page, "imageDonkey4", 370, 380);
-            Frame();
-            Frame();
+            AnimalsWin(page);
             Place(page, "imageCar", 374, 200);
 
             ((Button)Element(page, "buttonPlayAgain")).RaiseClick();
@@ -199,6 +202,23 @@ namespace DonkeySilverlight.Tests
             AssertShown(page, Visibility.Collapsed, "buttonBoom", "buttonSorry", "buttonDonkeyBeatYou", "buttonPlayAgain");
             Frame();
             Assert.Equal(new Thickness(85, 0, 0, 0), Element(page, "imageDonkey1").Margin);
+        }
+
+        [Fact]
+        public void TapsAfterGameOverKeepTheLaneWhereTheCarShows()
+        {
+            GamePage page = Start();
+            AnimalsWin(page);
+
+            page.RaiseTap(700, 240);
+            page.RaiseTap(700, 240);
+            Assert.Equal(3, page.DriverLane);
+            Assert.Equal(new Thickness(374, 400, 0, 0), Element(page, "imageCar").Margin);
+
+            ((Button)Element(page, "buttonPlayAgain")).RaiseClick();
+            page.RaiseTap(700, 240);
+            Assert.Equal(4, page.DriverLane);
+            Assert.Equal(472, Element(page, "imageCar").Margin.Left);
         }
 
         [Fact]
