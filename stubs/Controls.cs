@@ -24,9 +24,6 @@ namespace System.Windows.Controls
 
     public class Border : FrameworkElement
     {
-        public FrameworkElement Child { get; set; }
-
-        internal override IEnumerable<FrameworkElement> LogicalChildren => Child == null ? base.LogicalChildren : new[] { Child };
     }
 
     public class ContentControl : FrameworkElement

@@ -134,7 +134,7 @@ namespace System.Windows
                 {
                     property.SetValue(element, Enum.Parse<Visibility>(attribute.Value));
                 }
-                else if (property != null && property.CanWrite && property.PropertyType.IsAssignableFrom(typeof(string)))
+                else if (property != null && property.PropertyType.IsAssignableFrom(typeof(string)))
                 {
                     property.SetValue(element, attribute.Value);
                 }
@@ -146,10 +146,6 @@ namespace System.Windows
                 if (element is Panel panel)
                 {
                     panel.Children.Add(child);
-                }
-                else if (element is Border border)
-                {
-                    border.Child = child;
                 }
                 else
                 {
