@@ -61,16 +61,22 @@ namespace DonkeySilverlight
 
         /// <summary>
         /// Sound stays null if loading fails, so callers must still guard the Play call against a
-        /// null effect.
+        /// null effect. A sound that is already loaded is kept and played again.
         /// </summary>
-        private void LoadSound(string SoundFilePath, out SoundEffect Sound)
+        private void LoadSound(string SoundFilePath, ref SoundEffect Sound)
         {
-            Sound = null;
+            if (Sound != null)
+            {
+                return;
+            }
             try
             {
                 StreamResourceInfo Resource =
                 Application.GetResourceStream(new Uri(SoundFilePath, UriKind.Relative));
-                Sound = SoundEffect.FromStream(Resource.Stream);
+                using (Stream SoundStream = Resource.Stream)
+                {
+                    Sound = SoundEffect.FromStream(SoundStream);
+                }
             }
             catch (NullReferenceException)
             {
@@ -184,7 +190,7 @@ namespace DonkeySilverlight
 
                             try
                             {
-                                LoadSound("driverdie.wav", out driverdieSound);
+                                LoadSound("driverdie.wav", ref driverdieSound);
                                 // XNA audio expects FrameworkDispatcher.Update to be pumped before
                                 // playback when running inside a Silverlight app.
                                 FrameworkDispatcher.Update();
@@ -225,6 +231,7 @@ namespace DonkeySilverlight
                             if (DriverLane == 0)
                             {
                                 imageDonkey1.Margin = new Thickness(CurrentDonkeyLeft, 0, 0, 0);
+                                imageDonkey2.Margin = new Thickness(imageDonkey2.Margin.Left, 0, 0, 0);
                             }
                             else if (DriverLane == 1)
                             {
@@ -258,7 +265,6 @@ namespace DonkeySilverlight
                             }
                             else if (DriverLane == 6)
                             {
-                                imageDonkey5.Margin = new Thickness(imageDonkey5.Margin.Left, 0, 0, 0);
                                 imageDonkey6.Margin = new Thickness(imageDonkey6.Margin.Left, 0, 0, 0);
                                 imageDonkey7.Margin = new Thickness(CurrentDonkeyLeft, 0, 0, 0);
                             }
@@ -454,9 +460,9 @@ namespace DonkeySilverlight
 
             try
             {
-                LoadSound("driverchangelanes.wav", out driverdieSound);
+                LoadSound("driverchangelanes.wav", ref driverchangelanesSound);
                 FrameworkDispatcher.Update();
-                driverdieSound.Play();
+                driverchangelanesSound.Play();
             }
             catch (NullReferenceException)
             {

@@ -134,6 +134,13 @@ namespace DonkeySilverlight.Tests
             Frame();
             Assert.Equal(2, page.DonkeyScore);
             Assert.Equal(350, Element(page, "imageCar").Margin.Top);
+
+            // In the far left lane, the neighbour in lane 2 also goes back to the top.
+            page.DriverLane = 0;
+            Place(page, "imageDonkey1", 85, 380);
+            Place(page, "imageDonkey2", 180, 200);
+            Frame();
+            Assert.InRange(Element(page, "imageDonkey2").Margin.Top, 1, 5);
         }
 
         [Fact]
