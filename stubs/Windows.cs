@@ -82,13 +82,11 @@ namespace System.Windows
 
     public class Application
     {
-        public static Application Current { get; private set; }
         public UIElement RootVisual { get; set; }
 
         // A new application starts on a fresh runtime, with no frame handlers left from another.
         public Application()
         {
-            Current = this;
             CompositionTarget.Rendering = null;
         }
 

@@ -9,8 +9,8 @@ using Xunit;
 
 namespace DonkeySilverlight.Tests
 {
-    // CompositionTarget.Rendering and Application.Current are static, so the tests stay in one
-    // class and xunit runs them one at a time.
+    // CompositionTarget.Rendering is static, so the tests stay in one class and xunit runs them
+    // one at a time.
     public class GamePageTests
     {
         // Starts the game as the phone does.
