@@ -296,7 +296,6 @@ namespace DonkeySilverlight
                 }
                 else
                 {
-                    int DonkeyDriveStraight1 = random.Next(2, 6);
                     imageDonkey1.Margin = new Thickness(imageDonkey1.Margin.Left, imageDonkey1.Margin.Top + Donkey1Speed, imageDonkey1.Margin.Right, imageDonkey1.Margin.Bottom);
                 }
 
@@ -316,7 +315,6 @@ namespace DonkeySilverlight
                 }
                 else
                 {
-                    int DonkeyDriveStraight1 = random.Next(2, 6);
                     imageDonkey2.Margin = new Thickness(imageDonkey2.Margin.Left, imageDonkey2.Margin.Top + Donkey2Speed, imageDonkey1.Margin.Right, imageDonkey1.Margin.Bottom);
                 }
 
